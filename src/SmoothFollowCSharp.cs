@@ -23,11 +23,11 @@ public class SmoothFollowCSharp : MonoBehaviour
 			return;
 	}
 	void Update(){
-		// Both checks use the same condition, so target3 always wins when insidePoints is 13.
+		// target2 is followed from the second stage (13 points), target3 from the third (26).
 		if(SkidAreacontroller.insidePoints == 13){
 		target = target2.transform;
 		}
-		if(SkidAreacontroller.insidePoints == 13){
+		if(SkidAreacontroller.insidePoints == 26){
 			target = target3.transform;
 		}
 	}

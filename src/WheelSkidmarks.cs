@@ -42,7 +42,7 @@ public class WheelSkidmarks : MonoBehaviour {
 
 		}
 		else{
-			lastSkidmark = 0;
+			lastSkidmark = -1;
 
 		}
 	}
