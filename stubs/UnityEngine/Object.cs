@@ -50,7 +50,7 @@ namespace UnityEngine {
 		public string tag { get; set; }
 		public bool activeSelf { get; private set; }
 
-		public bool activeInHierarchy {
+		internal bool activeInHierarchy {
 			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
