@@ -23,8 +23,7 @@ public class DeliveryTests {
 
 	[Fact]
 	public void Patients_are_picked_up_at_each_parking_spot_in_turn () {
-		Open ("Level3");
-		SetInt ("levelNumber", 3);
+		OpenLevel (3);
 		GameObject vehicle = Make ("vehicle");
 		vehicle.AddComponent<Rigidbody> ();
 		Make ("Reciever1");
@@ -54,8 +53,7 @@ public class DeliveryTests {
 
 	[Fact]
 	public void Leaving_a_spot_cancels_and_level_six_keeps_its_own_saved_count () {
-		Open ("Level6");
-		SetInt ("levelNumber", 6);
+		OpenLevel (6);
 		SetInt ("Level6PatientsTreated", 5);
 		TaskCounter.currentTask = 2;
 		Parking spot = Spot ("Parking2", Make ("vehicle"));
@@ -94,8 +92,7 @@ public class DeliveryTests {
 	}
 
 	static ParkingFood FoodSpot (bool basketOnBoard) {
-		Open ("Level2");
-		SetInt ("levelNumber", 2);
+		OpenLevel (2);
 		ParkingFood spot = Add<ParkingFood> ("spot1");
 		spot.bar = Make ("bar").AddComponent<RectTransform> ();
 		spot.vehicle = Make ("vehicle");

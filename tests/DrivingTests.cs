@@ -11,8 +11,7 @@ public class DrivingTests {
 
 	// The ice course: the vehicle's area controller, the arrow and the follow camera.
 	static SkidAreacontroller Course (int level, out LookAtScript arrow, out SmoothFollowCSharp camera) {
-		Open ("Level" + level);
-		SetInt ("levelNumber", level);
+		OpenLevel (level);
 		SkidAreacontroller course = Add<SkidAreacontroller> ("vehicle");
 		course.iceEmitter = Make ("ice");
 		course.iceEmitter.AddComponent<ParticleSystem> ();

@@ -18,6 +18,12 @@ static class Host {
 		TaskCounter.currentTask = 1;
 	}
 
+	// A level's scene with its number saved, as the level selection leaves it.
+	public static void OpenLevel (int level) {
+		Open ("Level" + level);
+		PlayerPrefs.SetInt ("levelNumber", level);
+	}
+
 	// Build an object inactive to set its scripts' fields before their Awake and OnEnable.
 	public static GameObject Make (string name, GameObject parent = null, bool active = true, float x = 0, float y = 0, float z = 0) {
 		GameObject gameObject = new GameObject (name);

@@ -15,8 +15,7 @@ public class LevelTests {
 
 	[Fact]
 	public void Food_drop_off_moves_each_basket_completes_the_level_and_crashes_on_a_plan () {
-		Open ("Level2");
-		SetInt ("levelNumber", 2);
+		OpenLevel (2);
 		GameObject levels = Make ("levels");
 		Make ("level1", levels, false);
 		GameObject level = Make ("level2", levels, false);

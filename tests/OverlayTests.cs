@@ -61,8 +61,7 @@ public class OverlayTests {
 	[InlineData (2, 5, 200, 1200, true, true, 3, 5)]
 	[InlineData (6, 6, 30, 1600, false, false, 6, 6)]
 	public void Completion_adds_the_star_bonus_once_and_unlocks_the_next_level (int level, int unlocked, float time, int score, bool star2off, bool star3off, int nextLevel, int nowUnlocked) {
-		Open ("Level" + level);
-		SetInt ("levelNumber", level);
+		OpenLevel (level);
 		SetInt ("unlockedLevels", unlocked);
 		SetInt ("Score", 1000);
 		Add<StarsController> ();
