@@ -194,7 +194,12 @@ public class GameplayController : MonoBehaviour {
 		}else if(PlayerPrefs.GetInt ("levelNumber") == levelno && LevelStatus.isCollideWithDropPoint == false && isBrakDownTrue == false && myObjectives.objectiveSeq [myObjectives.objectiveDone].Equals ("Drop"))
 		{
 			// The brake must stay held through the drop-off: releasing it returns to camera1 and
-			// clears food_dropped_point, which ends the FixedUpdate sequence.
+			// clears food_dropped_point, which ends the FixedUpdate sequence. A drop-off cut short
+			// is undone, so the next one counts as the same drop.
+			if (food_dropped_point == true) {
+				CancelInvoke ("changeBasketPosition");
+				Objectives.dropPointCounter--;
+			}
 			camera1.enabled = true;
 			camera2.enabled = false;
 			LevelStatus.isCollideWithDropPoint = false;
@@ -237,12 +242,15 @@ public class GameplayController : MonoBehaviour {
 	/// </summary>
 	public void changeBasketPosition()
 	{
+		// Each level drops its baskets at its own targets.
+		Transform[][] basketTargetPositions = { level_1_basketTargetPositions, level_2_basketTargetPositions, level_3_basketTargetPositions, level_4_basketTargetPositions, level_5_basketTargetPositions,
+			level_6_basketTargetPositions, level_7_basketTargetPositions, level_8_basketTargetPositions, level_9_basketTargetPositions, level_10_basketTargetPositions };
 		if (Objectives.dropPointCounter == 1) {
-			foodBasket [0].transform.position = level_1_basketTargetPositions [0].transform.position;
+			foodBasket [0].transform.position = basketTargetPositions [levelno - 1] [0].transform.position;
 			isFoodDelivered = true;
 			spriteRect1.enabled = false;
 		} else if (Objectives.dropPointCounter == 2) {
-			foodBasket [1].transform.position = level_1_basketTargetPositions [1].transform.position;
+			foodBasket [1].transform.position = basketTargetPositions [levelno - 1] [1].transform.position;
 			isFoodDelivered = true;
 			spriteRect2.enabled = false;
 		} 

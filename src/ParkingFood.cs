@@ -135,8 +135,9 @@ public class ParkingFood : MonoBehaviour {
                 TaskCounter.GotBasket = true;
                 Basket2.GetComponent<BasketReached>().Reached(Reciever2.transform);
                 // Only the second basket ends the level, and it does so one second later; tasks 3
-                // to 5 just move the counter on.
-                StartCoroutine("levelCompleted");
+                // to 5 just move the counter on. The camera runs the wait, as this spot is hidden
+                // below and would stop it.
+                camera.StartCoroutine(levelCompleted());
             }
             else
             {

@@ -12,8 +12,7 @@ public class UIMainMenu : MonoBehaviour {
 
     void Update()
     {
-        // GetKey is true every frame the key is held, not only on the press.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             AdsManager.showHeyzapIntrestitial();
             gamePanel.SetActive(false);

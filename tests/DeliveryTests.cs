@@ -102,8 +102,10 @@ public class DeliveryTests {
 		spot.Reciever1 = Make ("receiver", z: 3);
 		spot.Basket1 = Basket ("basket1", spot.vehicle, spot.camera).gameObject;
 		spot.Basket1.SetActive (basketOnBoard);
+		spot.Basket2 = spot.Basket1;
+		spot.Reciever2 = spot.Reciever1;
 		ParkingHandling handling = Add<ParkingHandling> ();
-		handling.ParkingSpot = new [] { spot.gameObject, Make ("spot2", active: false) };
+		handling.ParkingSpot = new [] { spot.gameObject, Make ("spot2", active: false), Make ("spot3") };
 		Make ("marker", handling.gameObject);
 		Frames (0.02f);
 		return spot;
@@ -123,6 +125,11 @@ public class DeliveryTests {
 		Equal (1, GetInt ("Level2Food"));
 		False (spot.gameObject.activeSelf);
 		True (GameObject.Find ("spot2"));
+		spot.gameObject.SetActive (true);
+		spot.gameObject.SendMessage ("OnTriggerExit", Trigger ("FC"));
+		Park (spot.gameObject);
+		Frames (2.1f);
+		True (GamePlayValues.islevelCompleted);
 	}
 
 	[Fact]

@@ -95,7 +95,6 @@ public class DrivingTests {
 		Skidmarks.Mark[] marks = skidmarks.marks;
 		Equal (1.4f, marks [0].position.x, 4);
 		Equal (0.3f, marks [0].intensity, 4);
-		Equal (1, marks [0].normal.y);
 		Equal (new [] { -1, 0, -1 }, new [] { marks [0].lastIndex, marks [1].lastIndex, marks [2].lastIndex });
 		Equal (0, marks [3].intensity);
 

@@ -11,7 +11,6 @@ static class Host {
 
 	public static void Open (string level = "Level") {
 		EngineHost.OpenScene (level);
-		EngineHost.keysHeld.Clear ();
 		PlayerPrefs.DeleteAll ();
 		Time.timeScale = 1;
 		GamePlayValues.isGamePaused = GamePlayValues.islevelCompleted = GamePlayValues.isLevelFailed = false;

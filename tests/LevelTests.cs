@@ -35,7 +35,7 @@ public class LevelTests {
 		game.playerStartPos = Points (1, 2);
 		game.foodBasket = new [] { Make ("basket"), Make ("basket"), Make ("basket") };
 		game.basketInitialPositions = Points (3, 4, 5);
-		game.level_1_basketTargetPositions = Points (6, 7);
+		game.level_2_basketTargetPositions = Points (6, 7);
 		game.repositionRectangle = Points (0, 0);
 		game.directionalArrow = Make ("arrow");
 		game.spriteRect1 = Add<SpriteRenderer> ();
@@ -60,16 +60,18 @@ public class LevelTests {
 		Frames (0.02f);
 		True (game.camera2.enabled && !game.camera1.enabled);
 		False (game.repositionRectangle [0].gameObject.activeSelf);
-		Frames (0.9f);
-		Equal (3, game.foodBasket [0].transform.position.x);
-		Frames (0.2f);
-		Equal (6, game.foodBasket [0].transform.position.x);
-		Equal (new [] { 1, 1, 1 }, new [] { objectives.objectiveDone, objectives.dropObjectiveDone, objectives.arrowDirectionDone });
+		Frames (0.5f);
 		game.BrakeButtonUp ();
-		Frames (0.02f);
+		Frames (1);
 		True (game.camera1.enabled && !game.camera2.enabled);
+		Equal (3, game.foodBasket [0].transform.position.x);
 
 		game.BrakeButtonDown ();
+		game.player.SendMessage ("OnTriggerEnter", Trigger ("drop1"));
+		Frames (1.1f);
+		Equal (6, game.foodBasket [0].transform.position.x);
+		Equal (new [] { 1, 1, 1 }, new [] { objectives.objectiveDone, objectives.dropObjectiveDone, objectives.arrowDirectionDone });
+
 		game.player.SendMessage ("OnTriggerEnter", Trigger ("drop2"));
 		Frames (1.2f);
 		Equal (7, game.foodBasket [1].transform.position.x);

@@ -10,8 +10,9 @@ namespace UnityEngine {
 		public static string levelAsked;
 		public static string urlOpened;
 		public static bool quitAsked;
-		// Keys the player holds down.
+		// Keys the player holds down, and those held in the frame before.
 		public static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode> ();
+		internal static readonly HashSet<KeyCode> keysHeldBefore = new HashSet<KeyCode> ();
 		// Every level opened so far, in order: a level's index is its place here.
 		internal static readonly List<string> levels = new List<string> ();
 		internal static List<GameObject> objects = new List<GameObject> ();
@@ -19,10 +20,12 @@ namespace UnityEngine {
 		internal static double time;
 
 		/// <summary>
-		/// Opens an empty scene under that name; the host then builds its objects.
+		/// Opens an empty scene under that name, with no keys held; the host then builds its objects.
 		/// </summary>
 		public static void OpenScene (string levelName) {
 			objects = new List<GameObject> ();
+			keysHeld.Clear ();
+			keysHeldBefore.Clear ();
 			if (!levels.Contains (levelName))
 				levels.Add (levelName);
 			Application.loadedLevelName = levelName;
@@ -54,6 +57,8 @@ namespace UnityEngine {
 					if (behaviour.gameObject.scene == objects)
 						behaviour.RunTimers ();
 				Send ("LateUpdate");
+				keysHeldBefore.Clear ();
+				keysHeldBefore.UnionWith (keysHeld);
 			}
 		}
 

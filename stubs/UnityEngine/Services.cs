@@ -79,6 +79,10 @@ namespace UnityEngine {
 		public static bool GetKey (KeyCode key) {
 			return EngineHost.keysHeld.Contains (key);
 		}
+
+		public static bool GetKeyDown (KeyCode key) {
+			return EngineHost.keysHeld.Contains (key) && !EngineHost.keysHeldBefore.Contains (key);
+		}
 	}
 
 	public enum SendMessageOptions {
