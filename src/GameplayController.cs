@@ -18,7 +18,7 @@ public class GameplayController : MonoBehaviour {
 	public Text ScoreText; 
 	private int score;
 	private int levelno;
-	private LevelStatus levelStausObject;
+	private LevelStatus levelStatusObject;
 	private int unLockedLevels;
 	/*============== Sprite Renderer ================*/
 	public SpriteRenderer spriteRect1;
@@ -51,7 +51,7 @@ public class GameplayController : MonoBehaviour {
 	public Transform[] level_10_basketTargetPositions;
 	/*===================== Boolean Variables Declaration =====================*/
 	bool positionChanged;
-	bool isBrakDownTrue;
+	bool isBrakeDown;
 	bool isFoodDelivered;
 	bool food_dropped_point;
 	// Use this for initialization
@@ -183,7 +183,7 @@ public class GameplayController : MonoBehaviour {
 
 		// Reaching a drop point counts only while the brake is held. Clearing the flag makes the
 		// counter go up once per arrival, not every frame.
-		if (PlayerPrefs.GetInt ("levelNumber") == levelno && LevelStatus.isCollideWithDropPoint == true && isBrakDownTrue == true && myObjectives.objectiveSeq [myObjectives.objectiveDone].Equals ("Drop")) {
+		if (PlayerPrefs.GetInt ("levelNumber") == levelno && LevelStatus.isCollideWithDropPoint == true && isBrakeDown == true && myObjectives.objectiveSeq [myObjectives.objectiveDone].Equals ("Drop")) {
 			camera1.enabled = false;
 			camera2.enabled = true;
 			Objectives.dropPointCounter++;
@@ -191,7 +191,7 @@ public class GameplayController : MonoBehaviour {
 			LevelStatus.isCollideWithDropPoint = false;
 			food_dropped_point = true ;
 
-		}else if(PlayerPrefs.GetInt ("levelNumber") == levelno && LevelStatus.isCollideWithDropPoint == false && isBrakDownTrue == false && myObjectives.objectiveSeq [myObjectives.objectiveDone].Equals ("Drop"))
+		}else if(PlayerPrefs.GetInt ("levelNumber") == levelno && LevelStatus.isCollideWithDropPoint == false && isBrakeDown == false && myObjectives.objectiveSeq [myObjectives.objectiveDone].Equals ("Drop"))
 		{
 			// The brake must stay held through the drop-off: releasing it returns to camera1 and
 			// clears food_dropped_point, which ends the FixedUpdate sequence. A drop-off cut short
@@ -227,13 +227,13 @@ public class GameplayController : MonoBehaviour {
 	public void BrakeButtonDown()
 	{
 		player.gameObject.transform.SendMessage ("HandBrakeTrue",SendMessageOptions.DontRequireReceiver);
-		isBrakDownTrue = true;
+		isBrakeDown = true;
 	}
 
 	public void BrakeButtonUp()
 	{
 		player.gameObject.transform.SendMessage ("HandBrakeFalse",SendMessageOptions.DontRequireReceiver);
-		isBrakDownTrue = false;
+		isBrakeDown = false;
 	}
 
 	/// <summary>

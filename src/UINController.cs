@@ -31,7 +31,7 @@ public class UINController : MonoBehaviour
     bool isMessageShown;
 	int currentScore;
     int scoreValue;
-    int starsss;
+    int stars;
 
     // Use this for initialization
     void Start()

@@ -27,7 +27,7 @@ public class WheelSkidmarks : MonoBehaviour {
 		WheelHit hit;
 		wheel_col.GetGroundHit(out hit);
 		
-		float slipForTraskMarks = Mathf.Abs(hit.sidewaysSlip);
+		float slipForTrackMarks = Mathf.Abs(hit.sidewaysSlip);
 		if (SkidAreacontroller.skidarea && skidmarks != null)
 		{
 
@@ -38,7 +38,7 @@ public class WheelSkidmarks : MonoBehaviour {
 
 				// Half the absolute sideways slip sets the mark's intensity, and the returned
 				// index links the next segment to this one.
-				lastSkidmark = skidmarks.AddSkidMark(newPoint, hit.normal, slipForTraskMarks/ 2, lastSkidmark);
+				lastSkidmark = skidmarks.AddSkidMark(newPoint, hit.normal, slipForTrackMarks/ 2, lastSkidmark);
 
 		}
 		else{
